@@ -14,6 +14,7 @@ public class MoveSplineToEndAction : FsmStateAction
 	public override void OnEnter()
 	{
 		// Completes at once on entry, so no per-frame update runs here.
+		splinePathFollowerToMove.MoveToEnd();
 		Finish();
 	}
 }

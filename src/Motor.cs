@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Motor : MonoBehaviour
+{
+	public Vector3 movementDirection;
+}

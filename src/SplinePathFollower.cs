@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SplinePathFollower : MonoBehaviour
+{
+	public Vector3[] path;
+
+	public void MoveToEnd()
+	{
+		transform.position = path[path.Length - 1];
+	}
+}
