@@ -23,10 +23,11 @@ namespace UnityEngine
 			return copy;
 		}
 
-		// Unity sends OnDisable to what it destroys; an inactive object gets no more frames.
+		// Unity sends OnDisable to what it destroys, and it gets no more frames.
 		public static void Destroy(Object obj)
 		{
 			((GameObject)obj).SetActive(false);
+			Engine.behaviours.RemoveAll(behaviour => behaviour.gameObject == obj);
 		}
 
 		public static void DontDestroyOnLoad(Object target) { }
