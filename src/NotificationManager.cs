@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// The game's one notification hub, made when first asked for.
-/// </summary>
 public class NotificationManager
 {
 	public delegate void Handler(Notification note);

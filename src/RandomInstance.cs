@@ -34,7 +34,7 @@ public class RandomInstance : MonoBehaviour {
         int index = Random.Range(0, prefabs.Length);
         GameObject instance = ObjectPoolManager.CreatePooled(prefabs[index], _transform.position, _transform.rotation);
         if (isLocal) {
-            instance.transform.parent = _transform;
+            instance.transform.parent = autoDestruct ? _transform.parent : _transform;
         }
         
         InstanceCreated(instance);

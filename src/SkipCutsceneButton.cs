@@ -18,9 +18,9 @@ public class SkipCutsceneButton : Base {
 	
 	void OnDisable() {
 		foreach( var label in controllerInfo.GetComponentsInChildren<UIWidget>()) {
-			// Each widget's tween hides controllerInfo when its fade ends.
+			// Each widget's tween hides controllerInfo when its fade ends, unless the button is back.
 			HOTween.To(label, 0.5f, new TweenParms().Prop("alpha", 0f)
-			           .OnComplete(() => { controllerInfo.SetActive(false); }));
+			           .OnComplete(() => { if (!gameObject.activeInHierarchy) controllerInfo.SetActive(false); }));
 		}
 	}
 

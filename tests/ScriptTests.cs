@@ -210,17 +210,18 @@ public class ScriptTests
 	}
 
 	[Fact]
-	public void RandomInstance_CreatesOneOfItsPrefabsAsItsChildOnStartAndGoes()
+	public void RandomInstance_CreatesOneOfItsPrefabsInItsPlaceOnStartAndGoes()
 	{
 		var spawner = new GameObject("spawner").AddComponent<RandomInstance>();
 		spawner.prefabs = new[] { new GameObject("crate"), new GameObject("barrel") };
 		spawner.transform.position = new Vector3(1, 2, 3);
+		spawner.transform.parent = new GameObject("chunk").transform;
 		GameObject created = null;
 		spawner.InstanceCreated += instance => created = instance;
 		Frames(1);
 		Assert.Contains(created.name, new[] { "crate", "barrel" });
 		Assert.Equal(new Vector3(1, 2, 3), created.transform.position);
-		Assert.Same(spawner.transform, created.transform.parent);
+		Assert.Same(spawner.transform.parent, created.transform.parent);
 		Assert.False(spawner.gameObject.activeSelf);
 	}
 
